@@ -33,7 +33,7 @@ namespace HttpsUtility.Symbols
             {
                 HttpResponseMessage response = await client.SendAsync( request );
                 string body = await response.Content.ReadAsStringAsync();
-                SimplHttpsClientResponse( (ushort)response.StatusCode, new SimplSharpString( request.RequestUri.ToString() ), new SimplSharpString( body ), body.Length );
+                SimplHttpsClientResponse( (ushort)response.StatusCode, new SimplSharpString( response.RequestMessage.RequestUri.ToString() ), new SimplSharpString( body ), body.Length );
             } );
         }
     }

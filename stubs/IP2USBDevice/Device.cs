@@ -133,8 +133,6 @@ namespace IP2USBDevice
                 return Results.Text( "{\"result\":\"failed\"}", "application/json", statusCode: 400 );
             if ( known.Serial == "STATUS" )
                 return Results.Text( StatusJson(), "application/json" );
-            if ( known.Serial == "VERSION" )
-                return Results.Text( $"{{\"result\":\"success\",\"version\":\"{Major}.{Minor}.{Build}\"}}", "application/json" );
             return Results.Text( "{\"result\":\"success\"}", "application/json" );
         }
 
@@ -182,8 +180,7 @@ namespace IP2USBDevice
             return lines.ToString();
         }
 
-        // The serial line: commands end in "\r\n"; each answers ACK, after the status lines or the version for
-        // those, or NACK.
+        // The serial line: commands end in "\r\n"; each answers ACK (after the lines of the status) or NACK.
         async Task Serve( TcpClient client )
         {
             using ( client )
@@ -200,7 +197,6 @@ namespace IP2USBDevice
                     string command = words[0];
                     string answer = !Take( command, words.Length > 1 ? words[1] : "" ) ? "NACK\n"
                         : command == "STATUS" ? StatusLines() + "ACK\n"
-                        : command == "VERSION" ? $"VERSION={Major}.{Minor}.{Build}\nACK\n"
                         : "ACK\n";
                     await stream.WriteAsync( Encoding.ASCII.GetBytes( answer ) );
                 }
