@@ -63,7 +63,6 @@ namespace Crestron.Logos.SplusObjects
         readonly int size;
         readonly StringBuilder text = new StringBuilder();
         readonly Queue<string> arrived = new Queue<string>();
-        long written;
         long taken;
         public readonly List<InputChangeHandlerWrapper> OnSerialChange = new List<InputChangeHandlerWrapper>();
 
@@ -77,7 +76,7 @@ namespace Crestron.Logos.SplusObjects
             lock ( owner.Sync )
             {
                 arrived.Enqueue( data );
-                number = ++written;
+                number = taken + arrived.Count;
                 Monitor.PulseAll( owner.Sync );
             }
             owner.Queue( () =>

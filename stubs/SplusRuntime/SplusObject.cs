@@ -152,7 +152,7 @@ namespace Crestron.Logos.SplusObjects
                 {
                     lock ( Sync )
                     {
-                        if ( waits.TryGetValue( name, out Wait pending ) && pending == wait )
+                        if ( IsPending( wait ) )
                             callback( wait );
                     }
                 }, null, time * 10, Timeout.Infinite );
@@ -172,9 +172,11 @@ namespace Crestron.Logos.SplusObjects
         {
             lock ( Sync )
             {
-                if ( waits.TryGetValue( wait.Name, out Wait pending ) && pending == wait )
+                if ( IsPending( wait ) )
                     waits.Remove( wait.Name );
             }
         }
+
+        bool IsPending( Wait wait ) { return waits.TryGetValue( wait.Name, out Wait pending ) && pending == wait; }
     }
 }
