@@ -54,6 +54,8 @@ namespace IP2USBDevice
         public Action<string> Log = Console.WriteLine;
         public int HttpsPort;
         public int SerialPort;
+        // The web host that serves the HTTPS API.
+        public WebApplication Web;
 
         public static async Task<Device> Start( int httpsPort, int serialPort, string token )
         {
@@ -61,7 +63,7 @@ namespace IP2USBDevice
             WebApplicationBuilder builder = WebApplication.CreateBuilder();
             builder.Logging.ClearProviders();
             builder.WebHost.ConfigureKestrel( kestrel => kestrel.Listen( IPAddress.Loopback, httpsPort, listen => listen.UseHttps( Certificate() ) ) );
-            WebApplication web = builder.Build();
+            WebApplication web = device.Web = builder.Build();
             web.MapGet( "/api/v1/{command}", ( string command, HttpRequest request ) => device.Answer( command, request ) );
             await web.StartAsync();
             device.HttpsPort = new Uri( web.Urls.First() ).Port;

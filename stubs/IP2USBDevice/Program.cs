@@ -1,7 +1,6 @@
 // Starts the stand-in of the IP2USB device on 127.0.0.1 (see Device.cs).
 using System;
-using System.Threading;
-using System.Threading.Tasks;
+using Microsoft.Extensions.Hosting;
 using IP2USBDevice;
 
 if ( args.Length != 3 || !int.TryParse( args[0], out int httpsPort ) || !int.TryParse( args[1], out int serialPort ) )
@@ -11,5 +10,5 @@ if ( args.Length != 3 || !int.TryParse( args[0], out int httpsPort ) || !int.Try
 }
 Device device = await Device.Start( httpsPort, serialPort, args[2] );
 Console.WriteLine( "IP2USB stand-in: HTTPS API on 127.0.0.1:{0}, serial line on 127.0.0.1:{1}", device.HttpsPort, device.SerialPort );
-await Task.Delay( Timeout.Infinite );
+await device.Web.WaitForShutdownAsync();
 return 0;
