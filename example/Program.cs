@@ -44,7 +44,7 @@ if ( port != null )
         int count;
         while ( ( count = port.Read( received ) ) > 0 )
             ip2usb.Set( "RXIN$", Encoding.ASCII.GetString( received, 0, count ) );
-    } );
+    } ).ContinueWith( reading => Console.Error.WriteLine( "serial line: " + reading.Exception.InnerException.Message ), TaskContinuationOptions.OnlyOnFaulted );
 }
 
 string line;

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.Threading;
 using System.Threading.Tasks;
+using Crestron.SimplSharp;
 using IP2USBDevice;
+using UserModule_MELROVIA;
 using Xunit;
 
 // The IP2USB driver with COMMMODE "REST API", its IP pointing at the device stand-in on 127.0.0.1.
@@ -55,6 +58,22 @@ public class RestTests
             Assert.Equal( "GET /api/v1/" + command, NextRequest() );
         Assert.True( rig.Holds( "CAMERASELECTFB", "2" ) );
         Assert.True( rig.Holds( "AUDIOMODEFB", "1" ) );
+    }
+
+    [Fact]
+    public async Task AnAnswerWithNeitherSuccessNorFailedReadiesTheModule()
+    {
+        Rig rig = await Enabled();
+        // The device stand-in's own answer to the version is held back to the end.
+        ManualResetEventSlim held = new ManualResetEventSlim();
+        device.Log = request => { requests.Add( request ); if ( request.EndsWith( "version" ) ) held.Wait(); };
+        rig.Push( "GETVERSION" );
+        Assert.Equal( "GET /api/v1/version", NextRequest() );
+        string version = "{\"version\":\"1.2.3\"}";
+        ( (UserModuleClass_MELROVIA)rig.Module ).SIMPLHTTPSCLIENTRESPONSEHANDLER( 200, new SimplSharpString( "" ), new SimplSharpString( version ), version.Length );
+        rig.Push( "GETSTATUS" );
+        Assert.Equal( "GET /api/v1/status", NextRequest() );
+        held.Set();
     }
 
     [Fact]

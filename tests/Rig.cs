@@ -11,9 +11,11 @@ class Rig
     readonly List<(string Name, string Value)> outputs = new List<(string, string)>();
     readonly Dictionary<string, int> taken = new Dictionary<string, int>();
     readonly Host host;
+    public readonly SplusObject Module;
 
     public Rig( SplusObject module, params (string, string)[] parameters )
     {
+        Module = module;
         host = new Host( module, ( name, value ) =>
         {
             lock ( outputs )

@@ -163,7 +163,7 @@ public class SerialTests
         rig.Push( "GETSTATUS" );
         rig.Push( "GETVERSION" );
         Assert.Equal( "STATUS\r\n", rig.Next( "TXOUT$" ) );
-        rig.Set( "RXIN$", "ACK\n" );
+        rig.Set( "RXIN$", "index=1,connected=1\nACK\n" );
         Assert.Equal( "VERSION\r\n", rig.Next( "TXOUT$" ) );
         Stopwatch waited = Stopwatch.StartNew();
         rig.Push( "GETSTATUS" );
@@ -173,11 +173,19 @@ public class SerialTests
         rig.Set( "AUDIOMODE", "1" );
         Assert.Equal( "AUDIOSWITCHMODE 1\r\n", rig.Next( "TXOUT$" ) );
         rig.Set( "RXIN$", "ACK\n" );
-        rig.Push( "GETVERSION" );
-        Assert.Equal( "VERSION\r\n", rig.Next( "TXOUT$" ) );
+        rig.Push( "GETSTATUS" );
+        Assert.Equal( "STATUS\r\n", rig.Next( "TXOUT$" ) );
         waited.Restart();
         Assert.Equal( new[] { "1", "0" }, new[] { rig.Next( "DEVICECONNECTEDFB" ), rig.Next( "DEVICECONNECTEDFB", 13 ) } );
         Assert.InRange( waited.Elapsed.TotalSeconds, 9.5, 12 );
+
+        // The ACK of the next command ends no status.
+        rig.Set( "AUDIOMODE", "2" );
+        Assert.Equal( "AUDIOSWITCHMODE 2\r\n", rig.Next( "TXOUT$" ) );
+        rig.Set( "RXIN$", "ACK\n" );
+        rig.Push( "GETVERSION" );
+        Assert.Equal( "VERSION\r\n", rig.Next( "TXOUT$" ) );
+        Assert.True( rig.Holds( "CONFIGUREDCAMERAIDFB[1]", "1", 0 ) );
     }
 
     [Fact]
@@ -189,6 +197,17 @@ public class SerialTests
         rig.Set( "RXIN$", "NACK\n" );
         rig.Push( "GETSTATUS" );
         Assert.Equal( "STATUS\r\n", rig.Next( "TXOUT$" ) );
+        rig.Set( "RXIN$", "ACK\n" );
+
+        // A command made after a NACK, while another waits in the queue, goes out after it.
+        rig.Set( "CAMERASELECT", "9" );
+        rig.Set( "AUDIOMODE", "1" );
+        Assert.Equal( "CAMERASELECT 9\r\n", rig.Next( "TXOUT$" ) );
+        rig.Set( "RXIN$", "NACK\n" );
+        rig.Push( "GETVERSION" );
+        Assert.Equal( "AUDIOSWITCHMODE 1\r\n", rig.Next( "TXOUT$" ) );
+        rig.Set( "RXIN$", "ACK\n" );
+        Assert.Equal( "VERSION\r\n", rig.Next( "TXOUT$" ) );
     }
 
     [Fact]

@@ -176,6 +176,8 @@ namespace UserModule_MELROVIA
                 INEXTSTORE = (ushort) ( 1 ) ; 
                 __context__.SourceCodeLine = 208;
                 INEXTSEND = (ushort) ( 1 ) ; 
+                __context__.SourceCodeLine = 208;
+                ISTATUSREQUEST = (ushort) ( 0 ) ; 
                 
                 
             }
@@ -345,6 +347,13 @@ private void SENDSTORECOMMAND (SplusExecutionContext __context__, CrestronString
                         HTTPSOBJ . SendGet( STEMPSEND . ToString() , _HEADERS . ToString() ) ; 
                         } 
                     
+                    }
+                
+                __context__.SourceCodeLine = 294;
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CMD != "" ))  ) ) 
+                    {
+                    __context__.SourceCodeLine = 294;
+                    SENDSTORECOMMAND (  __context__ , CMD) ; 
                     }
                 
                 } 
@@ -585,7 +594,7 @@ private ushort JSONPARSE (  SplusExecutionContext __context__, CrestronString JS
             __context__.SourceCodeLine = 419;
             STARTPOS = (short) ( (Functions.Find( GENERALTOKEN[ I ] , JSONDATA ) + Functions.Length( GENERALTOKEN[ I ] ) + 2) ) ; 
             __context__.SourceCodeLine = 420;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Find( "," , JSONDATA , (int)( STARTPOS ) ) < Functions.Find( "}" , JSONDATA , (int)( STARTPOS ) ) ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.BoolToInt( Functions.Find( "," , JSONDATA , (int)( STARTPOS ) ) > 0 ) ) && Functions.TestForTrue( Functions.BoolToInt( Functions.Find( "," , JSONDATA , (int)( STARTPOS ) ) < Functions.Find( "}" , JSONDATA , (int)( STARTPOS ) ) ) ) ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 421;
                 LENGHT = (short) ( (Functions.Find( "," , JSONDATA , (int)( STARTPOS ) ) - STARTPOS) ) ; 
@@ -643,7 +652,7 @@ private ushort JSONPARSE (  SplusExecutionContext __context__, CrestronString JS
             __context__.SourceCodeLine = 442;
             STARTPOS = (short) ( (Functions.Find( CONFIGURATIONTOKEN[ I ] , JSONDATA ) + Functions.Length( CONFIGURATIONTOKEN[ I ] ) + 2) ) ; 
             __context__.SourceCodeLine = 443;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Find( "," , JSONDATA , (int)( STARTPOS ) ) < Functions.Find( "}" , JSONDATA , (int)( STARTPOS ) ) ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue( Functions.BoolToInt( Functions.Find( "," , JSONDATA , (int)( STARTPOS ) ) > 0 ) ) && Functions.TestForTrue( Functions.BoolToInt( Functions.Find( "," , JSONDATA , (int)( STARTPOS ) ) < Functions.Find( "}" , JSONDATA , (int)( STARTPOS ) ) ) ) ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 444;
                 LENGHT = (short) ( (Functions.Find( "," , JSONDATA , (int)( STARTPOS ) ) - STARTPOS) ) ; 
@@ -1075,6 +1084,12 @@ private void STATUSPARSERHTTP (  SplusExecutionContext __context__, ushort CODE 
                         Trace( "Status completed") ; 
                         }
                     
+                    } 
+                
+                else 
+                    { 
+                    __context__.SourceCodeLine = 694;
+                    IREADY = (ushort) ( 1 ) ; 
                     } 
                 
                 } 
@@ -2263,7 +2278,7 @@ public override void LogosSplusInitialize()
     STEMPCOMMAND  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 255, this );
     MCOMMAND  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 255, this );
     STEMPSEND  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 255, this );
-    SFIRMVERSION  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 5, this );
+    SFIRMVERSION  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 10, this );
     SMAC  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 17, this );
     SIP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 15, this );
     SFIRMMEM  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 10, this );

@@ -38,7 +38,7 @@ namespace IP2USBDevice
             ["audioSwitchMode"] = ( "AUDIOSWITCHMODE", "mode" ),
         };
         static readonly int[] cameras = { 1, 2, 3 };
-        // The module's FIRMWAREVERSION holds 5 characters.
+        // The module's FIRMWAREVERSION holds 10 characters.
         const int Major = 1, Minor = 2, Build = 3;
         const string Mac = "00:1A:2B:3C:4D:5E", SerialNumber = "SY2U00042", Address = "127.0.0.1", Netmask = "255.0.0.0";
         const string Gateway = "127.0.0.254", FriendlyName = "Meeting room", UsbFormat = "MJPEG", HdmiOutput = "1280x720p60Hz";
