@@ -56,7 +56,7 @@ namespace UserModule_KEYPADTOSTRING
             else 
                 { 
                 __context__.SourceCodeLine = 18;
-                NUMBER  .Value = (ushort) ( (ushort) 999 ) ; 
+                NUMBER  .Value = (ushort) ( 999 ) ; 
                 } 
             
             
