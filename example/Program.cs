@@ -1,4 +1,4 @@
-// The start: loads the IP2USB driver and the keypad module as a SIMPL program would, and joins their signals to
+// Loads the IP2USB driver and the keypad module as a SIMPL program would, and joins their signals to
 // the console. Reads lines "SIGNAL value" and sets that input of the module that has it; prints each output
 // change as "SIGNAL = value"; ends at the end of its input.
 // With COMMMODE "Serial", a COM port stand-in joins TXOUT$ and RXIN$ to the device's serial line (host:port).
